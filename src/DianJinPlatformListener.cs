@@ -39,8 +39,7 @@ public class DianJinPlatformListener:MonoBehaviour {
     }
 
     public void consumeResponse(string result) {
-		int i= int.Parse(result);
-        if (i == 0) {
+        if (int.Parse(result) == 0) {
             DianJinDemo.consumeResult = "1";
         } else {
             DianJinDemo.consumeResult = "0";
